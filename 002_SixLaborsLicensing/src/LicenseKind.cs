@@ -1,0 +1,7 @@
+namespace SixLabors.Licensing;
+
+public enum LicenseKind
+{
+    Community,
+    Commercial
+}
