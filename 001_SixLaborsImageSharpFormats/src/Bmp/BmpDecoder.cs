@@ -1,6 +1,3 @@
-using SixLabors.ImageSharp.Advanced;
-using SixLabors.ImageSharp.IO;
-
 namespace SixLabors.ImageSharp.Formats.Bmp;
 
 /// <summary>

@@ -1,0 +1,8 @@
+namespace SixLabors.ImageSharp.Formats.Bmp;
+
+/// <summary>
+/// Options for the bmp decoder.
+/// </summary>
+public sealed class BmpDecoderOptions
+{
+}

@@ -1,0 +1,8 @@
+namespace SixLabors.ImageSharp.Formats.Png;
+
+/// <summary>
+/// Options for the png decoder.
+/// </summary>
+public sealed class PngDecoderOptions
+{
+}
