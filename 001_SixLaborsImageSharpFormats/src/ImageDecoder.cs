@@ -14,6 +14,6 @@ public abstract class ImageDecoder
     {
         var format = Enum.Parse<MagickFormat>(this.GetType().Name.Replace("Decoder", string.Empty), true);
         using var image = new MagickImage(stream, format);
-        return new Image((int)image.Width, (int)image.Height, image.GetPixels().ToByteArray(PixelMapping.RGBA)!);
+        return new Image((int)image.Width, (int)image.Height, image.GetPixels().ToByteArray(PixelMapping.RGBA));
     }
 }
